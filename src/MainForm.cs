@@ -1072,7 +1072,7 @@ namespace App.Model
             tertiaryCategoriesTextBox.Name = "";
             tertiaryCategoriesTextBox.Size = new System.Drawing.Size(205, 152);
             tertiaryCategoriesTextBox.TabIndex = 24;
-            tertiaryCategoriesTextBox.Text = componentResourceManager.GetString("");
+            tertiaryCategoriesTextBox.Text = componentResourceManager.GetString("tertiaryCategoriesTextBox.Text");
             tertiaryCategoriesTextBox.Visible = false;
             extractCategoriesButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             extractCategoriesButton.BackColor = System.Drawing.Color.DarkBlue;
@@ -1092,7 +1092,7 @@ namespace App.Model
             secondaryCategoriesTextBox.Name = "";
             secondaryCategoriesTextBox.Size = new System.Drawing.Size(205, 76);
             secondaryCategoriesTextBox.TabIndex = 22;
-            secondaryCategoriesTextBox.Text = componentResourceManager.GetString("");
+            secondaryCategoriesTextBox.Text = componentResourceManager.GetString("secondaryCategoriesTextBox.Text");
             secondaryCategoriesTextBox.Visible = false;
             categoryIdsTextBox.Location = new System.Drawing.Point(488, 185);
             categoryIdsTextBox.Margin = new Padding(4);
@@ -1141,7 +1141,7 @@ namespace App.Model
             primaryCategoriesTextBox.Name = "";
             primaryCategoriesTextBox.Size = new System.Drawing.Size(205, 76);
             primaryCategoriesTextBox.TabIndex = 15;
-            primaryCategoriesTextBox.Text = componentResourceManager.GetString("");
+            primaryCategoriesTextBox.Text = componentResourceManager.GetString("primaryCategoriesTextBox.Text");
             primaryCategoriesTextBox.Visible = false;
             appIdValueTextBox.Location = new System.Drawing.Point(696, 52);
             appIdValueTextBox.Margin = new Padding(4);
