@@ -662,7 +662,7 @@ namespace App.Model
                     }
 
                     string appId = appIdValueTextBox.Text;
-                    var responseBytes = await new HttpClient().GetByteArrayAsync("https://ticket-search.auctions.yahooapis.jp/AuctionWebService/V2/categoryMasterSearch?appid=" + appId + "&genre_category_id=" + categoryId);
+                    var responseBytes = await new HttpClient().GetByteArrayAsync(ConfigurationManager.AppSettings["categoryMasterSearchUrl"] + "?appid=" + appId + "&genre_category_id=" + categoryId);
 
                     char[] chars = Encoding.UTF8.GetString(responseBytes).ToCharArray();
                     StringReader textReader = new StringReader(new string(chars));

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using App.Model;
 using Xunit;
@@ -18,12 +21,18 @@ namespace App.Tests
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         private MainForm form;
 
-        // The settings that the forms read: an app ID and a rate.
+        // The settings that the forms read: the category master search stand-in on a free port, an app ID and a rate.
         static MainFormTests()
         {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            CategoryMasterSearch.Program.Start(port);
             var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             configuration.AppSettings.Settings[""].Value = "app-1";
             configuration.AppSettings.Settings["wţɹ"].Value = "8";
+            configuration.AppSettings.Settings["categoryMasterSearchUrl"].Value = "http://127.0.0.1:" + port + "/categoryMasterSearch";
             configuration.Save();
 
             // Mono's RefreshSection keeps appSettings as first read, so its cached configuration is dropped.
@@ -67,6 +76,25 @@ namespace App.Tests
 
             Assert.Equal(new[] { "碸讌|", "カ\u31EB㋽|" }, messages);
             Assert.Equal("10", ReadSetting("wţɹ"));
+        }
+
+        [Fact]
+        public void ExtractCategoriesListsChildrenFromCategoryMasterSearch()
+        {
+            Open();
+            Field<TextBox>("categoryIdsTextBox").Text = "10" + Environment.NewLine + "20";
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Run("extractCategoriesButton_Click");
+            var deadline = DateTime.Now.AddSeconds(20);
+            while (messages.Count == 0 && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+
+            Assert.Equal(new[] { "|宎侇" }, messages);
+            var lines = new[] { "11-10-小説", "12-10-漫画", "21-20-CD", "22-20-レコード", "" };
+            Assert.Equal(string.Join(Environment.NewLine, lines), Field<TextBox>("categoryResultsTextBox").Text);
         }
 
         private static string ReadSetting(string key)
