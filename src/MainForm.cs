@@ -114,7 +114,6 @@ namespace App.Model
 
         private void searchButton_Click(object sender, EventArgs e)
         {
-            entries = new List<Entry>();
             cancelRequested = false;
             var elapsedText = string.Empty;
             if (string.IsNullOrEmpty(keywordTextBox.Text))
@@ -147,6 +146,7 @@ namespace App.Model
                 var endTime = DateTime.Now;
                 startTime = DateTime.Now;
                 resultGrid.Rows.Clear();
+                entries = new List<Entry>();
                 try
                 {
                     var start = 0;
@@ -499,8 +499,9 @@ namespace App.Model
                         MessageBox.Show(TextLookup.je("") + elapsedText, TextLookup.je("歧弻罀䶇"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, TextLookup.je("カ\u31EB㋽"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 finally
                 {

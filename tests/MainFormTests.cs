@@ -57,6 +57,26 @@ namespace App.Tests
         }
 
         [Fact]
+        public void SearchKeepsEarlierResultsUntilItRunsAndReportsFailure()
+        {
+            Open();
+            var entries = Field<List<Entry>>("entries");
+            entries.Add(new Entry());
+            Run("searchButton_Click");
+
+            Assert.Equal(new[] { "|" }, messages);
+            Assert.Single(Field<List<Entry>>("entries"));
+
+            messages.Clear();
+            Field<TextBox>("keywordTextBox").Text = "x";
+            Field<TextBox>("rateValueTextBox").Text = "8%";
+            Run("searchButton_Click");
+
+            Assert.Equal(new[] { "碸讌|", "カ\u31EB㋽|" + Assert.Throws<FormatException>(() => decimal.Parse("8%")).Message }, messages);
+            Assert.Empty(Field<List<Entry>>("entries"));
+        }
+
+        [Fact]
         public void SaveWritesSettingsAndRefusesRateThatIsNotInteger()
         {
             Open();
