@@ -230,7 +230,7 @@ namespace App.Model
                         {
                             ','
                         })[0];
-                        var categoryName = category.Split(new char[]
+                        var categoryName = !category.Contains(",") ? string.Empty : category.Split(new char[]
                         {
                             ','
                         })[1];
@@ -696,6 +696,7 @@ namespace App.Model
 
         private void patternComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            categoryComboBox.Items.Clear();
             string[] lines = secondaryCategoriesTextBox.Text.Split(new string[]
             {
                 Environment.NewLine
@@ -707,7 +708,7 @@ namespace App.Model
                 {
                     ','
                 })[0];
-                var value = line.Split(new char[]
+                var value = !line.Contains(",") ? string.Empty : line.Split(new char[]
                 {
                     ','
                 })[1];

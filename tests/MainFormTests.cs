@@ -54,6 +54,11 @@ namespace App.Tests
             Assert.Equal("app-1", Field<TextBox>("appIdTextBox").Text);
             Assert.Equal("8", Field<TextBox>("rateTextBox").Text);
             Assert.Equal(new[] { "おもちゃ", "家電" }, Field<ComboBox>("categoryComboBox").Items.Cast<object>().Select(item => item.ToString()));
+
+            // A trailing blank line, chosen again.
+            Field<TextBox>("secondaryCategoriesTextBox").Text += Environment.NewLine;
+            Field<ComboBox>("patternComboBox").SelectedIndex = 1;
+            Assert.Equal(new[] { "おもちゃ", "家電" }, Field<ComboBox>("categoryComboBox").Items.Cast<object>().Select(item => item.ToString()));
         }
 
         [Fact]
