@@ -541,8 +541,11 @@ namespace App.Model
             }
             else
             {
+                folderBrowserDialog.Dispose();
                 return;
             }
+
+            folderBrowserDialog.Dispose();
 
             if (MessageBox.Show(TextLookup.je(""), TextLookup.je("碸讌"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
             {
@@ -690,6 +693,10 @@ namespace App.Model
                 if (ex.Message == TextLookup.je(""))
                 {
                     MessageBox.Show(TextLookup.je(""), TextLookup.je(""), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message, TextLookup.je("カ\u31EB㋽"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
