@@ -374,7 +374,7 @@ namespace App.Model
                                         foreach (var word in includeTextBox.Text.Trim().Replace(TextLookup.je("、"), TextLookup.je("!")).Split(new char[]
                                         {
                                             ' '
-                                        }))
+                                        }, StringSplitOptions.RemoveEmptyEntries))
                                         {
                                             if (hit.name.Contains(word))
                                             {
@@ -395,7 +395,7 @@ namespace App.Model
                                         foreach (var word in excludeTextBox.Text.Trim().Replace(TextLookup.je("、"), TextLookup.je("!")).Split(new char[]
                                         {
                                             ' '
-                                        }))
+                                        }, StringSplitOptions.RemoveEmptyEntries))
                                         {
                                             if (hit.name.Contains(word))
                                             {
