@@ -2,22 +2,22 @@ namespace App.Model
 {
     public class Entry
     {
-        public string Value1 { get; set; }
+        public string JanCode { get; set; }
 
-        public string Value2 { get; set; }
+        public string Name { get; set; }
 
-        public string Value3 { get; set; }
+        public string Genre { get; set; }
 
-        public string Value4 { get; set; }
+        public string TaxIncludedPrice { get; set; }
 
-        public string Value5 { get; set; }
+        public string TaxExcludedPrice { get; set; }
 
-        public string Value6 { get; set; }
+        public string Shipping { get; set; }
 
-        public int Value7 { get; set; }
+        public int Point { get; set; }
 
-        public string Value8 { get; set; }
+        public string Stock { get; set; }
 
-        public string Value9 { get; set; }
+        public string Url { get; set; }
     }
 }

@@ -431,9 +431,9 @@ namespace App.Model
                                     var taxIncludedPrice = string.Empty;
                                     var taxExcludedPrice = string.Empty;
                                     var entry = new Entry();
-                                    entry.Value1 = hit.janCode;
-                                    entry.Value2 = hit.name.Replace(TextLookup.je("-"), TextLookup.je("/"));
-                                    entry.Value3 = hit.parentGenreCategories[0].name;
+                                    entry.JanCode = hit.janCode;
+                                    entry.Name = hit.name.Replace(TextLookup.je("-"), TextLookup.je("/"));
+                                    entry.Genre = hit.parentGenreCategories[0].name;
 
                                     if (hit.priceLabel.taxable == null || bool.Parse(hit.priceLabel.taxable))
                                     {
@@ -446,12 +446,12 @@ namespace App.Model
                                         taxIncludedPrice = Math.Round(hit.price * priceRate).ToString();
                                     }
 
-                                    entry.Value4 = taxIncludedPrice;
-                                    entry.Value5 = taxExcludedPrice;
-                                    entry.Value6 = shippingText;
-                                    entry.Value7 = hit.point.amount;
-                                    entry.Value8 = stockText;
-                                    entry.Value9 = hit.url;
+                                    entry.TaxIncludedPrice = taxIncludedPrice;
+                                    entry.TaxExcludedPrice = taxExcludedPrice;
+                                    entry.Shipping = shippingText;
+                                    entry.Point = hit.point.amount;
+                                    entry.Stock = stockText;
+                                    entry.Url = hit.url;
                                     entries.Add(entry);
                                     resultGrid.Rows.Add(hit.janCode,
                                         hit.name,
@@ -460,7 +460,7 @@ namespace App.Model
                                         shippingText,
                                         hit.point.amount,
                                         stockText,
-                                        entry.Value3,
+                                        entry.Genre,
                                         hit.url);
                                     if (!seenJanCodes.Contains(hit.janCode))
                                     {
@@ -564,23 +564,23 @@ namespace App.Model
                 stringBuilder.AppendLine(TextLookup.je(""));
                 foreach (var entry in entries)
                 {
-                    stringBuilder.Append(entry.Value1);
+                    stringBuilder.Append(entry.JanCode);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value2);
+                    stringBuilder.Append(entry.Name);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value4);
+                    stringBuilder.Append(entry.TaxIncludedPrice);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value5);
+                    stringBuilder.Append(entry.TaxExcludedPrice);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value6);
+                    stringBuilder.Append(entry.Shipping);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value7);
+                    stringBuilder.Append(entry.Point);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value8);
+                    stringBuilder.Append(entry.Stock);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.Append(entry.Value3);
+                    stringBuilder.Append(entry.Genre);
                     stringBuilder.Append(TextLookup.je("-"));
-                    stringBuilder.AppendLine(entry.Value9);
+                    stringBuilder.AppendLine(entry.Url);
                 }
 
                 File.WriteAllText(folderPath + TextLookup.je("Z㇡㋑㏝㓩՞") + DateTime.Now.ToString(TextLookup.je("")) + TextLookup.je("*Šɱͷ"), stringBuilder.ToString(), Encoding.GetEncoding(TextLookup.je("")));
