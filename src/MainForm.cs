@@ -94,7 +94,6 @@ namespace App.Model
             this.resultGrid.Rows.Clear();
             this.resultGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             this.resultGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
-            this.resultGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
             this.resultGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.resultGrid.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             this.resultGrid.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -136,15 +135,13 @@ namespace App.Model
                 exportButton.Enabled = false;
                 appIdTextBox.Enabled = false;
                 keywordTextBox.Enabled = false;
-                appIdTextBox.Enabled = false;
                 excludeTextBox.Enabled = false;
                 includeTextBox.Enabled = false;
                 shippingComboBox.Enabled = false;
                 stockComboBox.Enabled = false;
                 patternComboBox.Enabled = false;
-                DateTime startTime = DateTime.Now;
+                var startTime = DateTime.Now;
                 var endTime = DateTime.Now;
-                startTime = DateTime.Now;
                 resultGrid.Rows.Clear();
                 entries = new List<Entry>();
                 try
@@ -280,8 +277,7 @@ namespace App.Model
                                 shippingParam = TextLookup.je("");
                             }
 
-                            var resultsParam = string.Empty;
-                            resultsParam = TextLookup.je("7ı");
+                            var resultsParam = TextLookup.je("7ı");
                             if (start == 951)
                             {
                                 resultsParam = TextLookup.je("6ĸ");
@@ -517,7 +513,6 @@ namespace App.Model
                     exportButton.Enabled = true;
                     appIdTextBox.Enabled = true;
                     keywordTextBox.Enabled = true;
-                    appIdTextBox.Enabled = true;
                     excludeTextBox.Enabled = true;
                     includeTextBox.Enabled = true;
                     shippingComboBox.Enabled = true;
@@ -615,14 +610,11 @@ namespace App.Model
 
                 if (string.IsNullOrEmpty(appIdTextBox.Text))
                 {
-                    var text = TextLookup.je("");
-                    var caption = "カ\u31EB㋽";
-                    MessageBox.Show(text, TextLookup.je(caption), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(TextLookup.je(""), TextLookup.je("カ\u31EB㋽"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 else if (string.IsNullOrEmpty(rateTextBox.Text))
                 {
-                    var text = TextLookup.je("");
-                    MessageBox.Show(text, TextLookup.je(""), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(TextLookup.je(""), TextLookup.je(""), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 else if (int.TryParse(rateTextBox.Text, out _))
                 {
@@ -638,9 +630,7 @@ namespace App.Model
                 }
                 else
                 {
-                    var text = TextLookup.je("");
-                    var caption = "カ\u31EB㋽";
-                    MessageBox.Show(text, TextLookup.je(caption), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(TextLookup.je(""), TextLookup.je("カ\u31EB㋽"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
@@ -668,8 +658,7 @@ namespace App.Model
                     string appId = appIdValueTextBox.Text;
                     var responseBytes = await new HttpClient().GetByteArrayAsync(ConfigurationManager.AppSettings["categoryMasterSearchUrl"] + "?appid=" + appId + "&genre_category_id=" + categoryId);
 
-                    char[] chars = Encoding.UTF8.GetString(responseBytes).ToCharArray();
-                    StringReader textReader = new StringReader(new string(chars));
+                    var textReader = new StringReader(Encoding.UTF8.GetString(responseBytes));
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(GenreResponse));
                     var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
                     GenreResponse response;
