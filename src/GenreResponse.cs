@@ -10,16 +10,8 @@ namespace App.Model
 
     public class GenreResult
     {
-        [XmlElement]
-        public GenreCurrent[] Current { get; set; }
-
         [XmlArrayItem("Child")]
         public GenreChild[] Children { get; set; }
-    }
-
-    public class GenreCurrent
-    {
-        public string ParentId { get; set; }
     }
 
     public class GenreChild

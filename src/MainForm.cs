@@ -666,12 +666,9 @@ namespace App.Model
                     {
                         response = (GenreResponse)xmlSerializer.Deserialize(xmlReader);
                     }
-                    Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                    string parentId = response.Result[0].Current[0].ParentId;
                     var children = response.Result[0].Children;
                     foreach (var child in children)
                     {
-                        dictionary.Add(child.Id, categoryId + TextLookup.je("-") + child.Title[0].Medium);
                         categoryResultsTextBox.Text = categoryResultsTextBox.Text + child.Id + TextLookup.je("-") + categoryId + TextLookup.je("-") + child.Title[0].Medium + Environment.NewLine;
                     }
                 }
