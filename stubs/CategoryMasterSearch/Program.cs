@@ -1,6 +1,6 @@
 // Stand-in for the category master search that the category extraction tool asks.
 // It listens on 127.0.0.1 at the port given on its command line and answers each
-// genre_category_id with that category's ParentId and children, looked up in the
+// genre_category_id with that category's children, looked up in the
 // tree of categories.csv (lines of id,parentId,name). A request with no appid gets
 // 400, an ID that the tree doesn't hold gets 404.
 using System;
@@ -48,7 +48,6 @@ namespace CategoryMasterSearch
 
                     var xml = new XElement("GenreResponse",
                         new XElement("Result",
-                            new XElement("Current", new XElement("ParentId", current[1])),
                             new XElement("Children", categories.Where(category => category[1] == categoryId).Select(category =>
                                 new XElement("Child",
                                     new XElement("Id", category[0]),
